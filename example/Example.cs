@@ -34,7 +34,7 @@ public static class Example
         SceneManager.LoadScene("Game");
     }
 
-    // 0.2 s a line; one with text is a click, on the restart while it shows.
+    // 0.2 s a line; text is a click, on the restart while it shows.
     public static string Step(string line)
     {
         if (line != "" && restart.gameObject.activeSelf)
@@ -47,8 +47,8 @@ public static class Example
             Engine.Frame(0.02f, i == 0 && line != "");
         }
         var at = Engine.objects.Contains(player.gameObject) ? player.transform.position + "" : "gone";
-        var pillars = string.Join(" ", Pillars.Select(o => o.transform.position));
-        return $"{Time.time:0.00}s player {at} pillars {pillars}{(restart.gameObject.activeSelf ? " Restart" : "")}";
+        var pillars = Pillars.Select(o => o.transform.position);
+        return $"{Time.time:0.00}s player {at} pillars {string.Join(" ", pillars)}{(restart.gameObject.activeSelf ? " Restart" : "")}";
     }
 
     static void Main()

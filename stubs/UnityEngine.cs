@@ -12,7 +12,6 @@ public static class Engine
     public static List<GameObject> objects = new();
     public static Dictionary<string, Action> scenes = new();
     static HashSet<MonoBehaviour> started = new();
-    internal static List<(MonoBehaviour script, IEnumerator routine)> routines = new();
 
     // Start, Update, coroutines, physics and contacts, then due destroys.
     public static void Frame(float seconds, bool click)
@@ -23,8 +22,8 @@ public static class Engine
         var scripts = Active<MonoBehaviour>();
         scripts.Where(started.Add).ToList().ForEach(s => s.Send("Start"));
         scripts.ForEach(s => s.Send("Update"));
-        routines.RemoveAll(r => scripts.Contains(r.script)
-            && !(r.routine.Current is WaitForSeconds w && w.due > Time.time) && !r.routine.MoveNext());
+        objects.Where(o => o.activeSelf).ToList()
+            .ForEach(o => o.routines.RemoveAll(r => !(r.Current is WaitForSeconds w && w.due > Time.time) && !r.MoveNext()));
         foreach (var body in Active<Rigidbody2D>())
         {
             body.velocity.y -= 9.81f * Time.deltaTime;
@@ -59,6 +58,7 @@ public class GameObject : Object
     public bool activeSelf = true;
     public Transform transform = new();
     internal List<Component> components = new();
+    internal List<IEnumerator> routines = new();
     internal float? due;
 
     public GameObject() => Engine.objects.Add(this);
@@ -85,7 +85,7 @@ public class MonoBehaviour : Component
 {
     public void StartCoroutine(IEnumerator routine)
     {
-        if (routine.MoveNext()) Engine.routines.Add((this, routine));
+        if (routine.MoveNext()) gameObject.routines.Add(routine);
     }
 
     internal void Send(string name, params object[] args) =>

@@ -6,7 +6,7 @@ public class GameTests
 {
     public GameTests() => Load();
 
-    static string Wait(int steps) => steps > 1 ? Wait(steps - 1) + Step("") : Step("");
+    static string Wait(int steps) => steps > 0 ? Wait(steps - 1) + Step("") : "";
 
     [Fact]
     public void PillarsSlideLeftUnlessFrozen()
