@@ -19,25 +19,24 @@ public static class Engine
         Input.pressed = click;
         Time.deltaTime = seconds * Time.timeScale;
         Time.time += Time.deltaTime;
-        var scripts = Active<MonoBehaviour>();
+        var active = objects.Where(o => o.activeSelf).ToList();
+        var components = active.SelectMany(o => o.components).ToList();
+        var scripts = components.OfType<MonoBehaviour>().ToList();
         scripts.Where(started.Add).ToList().ForEach(s => s.Send("Start"));
         scripts.ForEach(s => s.Send("Update"));
-        objects.Where(o => o.activeSelf).ToList()
-            .ForEach(o => o.routines.RemoveAll(r => !(r.Current is WaitForSeconds w && w.due > Time.time) && !r.MoveNext()));
-        foreach (var body in Active<Rigidbody2D>())
+        active.ForEach(o => o.routines.RemoveAll(r => !(r.Current is WaitForSeconds w && w.due > Time.time) && !r.MoveNext()));
+        foreach (var body in components.OfType<Rigidbody2D>())
         {
             body.velocity.y -= 9.81f * Time.deltaTime;
             var step = body.velocity * Time.deltaTime;
             body.transform.Translate(step.x, step.y, 0);
-            foreach (var other in Active<Collider2D>().Where(body.GetComponent<Collider2D>().Overlaps))
+            foreach (var other in components.OfType<Collider2D>().Where(body.GetComponent<Collider2D>().Overlaps))
             {
                 body.gameObject.components.ForEach(s => (s as MonoBehaviour)?.Send("OnCollisionEnter2D", new Collision2D(other)));
             }
         }
         objects.RemoveAll(o => o.due <= Time.time);
     }
-
-    static List<T> Active<T>() => objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().ToList();
 }
 
 public class Object
